@@ -1,0 +1,15 @@
+using System.Reflection;
+
+namespace System.Reflection
+{
+    public static class PropertyInfoExtensions
+    {
+        public static bool IsMultidimensional(this PropertyInfo propertyInfo)
+        {
+            var method = propertyInfo.GetGetMethod();
+            var parameters = method.GetParameters();
+            var result = parameters.Length > 0;
+            return result;
+        }
+    }
+}
