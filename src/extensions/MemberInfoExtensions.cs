@@ -7,8 +7,7 @@ namespace System.Reflection
     {
         public static T GetCustomAttribute<T>(this MemberInfo memberInfo, bool inherit) where T : Attribute
         {
-            T attribute = (T)GetCustomAttribute(memberInfo, typeof(T), inherit);
-            return attribute;
+            return (T)GetCustomAttribute(memberInfo, typeof(T), inherit);
         }
 
         public static object GetCustomAttribute(this MemberInfo memberInfo, Type attributeType, bool inherit)
@@ -39,8 +38,7 @@ namespace System.Reflection
                 throw new ArgumentNullException("memberInfo");
             }
 
-            Type attributeType = typeof(T);
-            var attributes = memberInfo.GetCustomAttributes(attributeType, inherit);
+            var attributes = memberInfo.GetCustomAttributes(typeof(T), inherit);
             return attributes.Cast<T>().ToArray();
         }
 

@@ -8,8 +8,7 @@ namespace System.Reflection
         {
             var method = propertyInfo.GetGetMethod();
             var parameters = method.GetParameters();
-            var result = parameters.Length > 0;
-            return result;
+            return parameters.Length > 0;
         }
     }
 }
