@@ -67,9 +67,9 @@ namespace System
             return type.GetProperties(typeof(T), bindingAttr);
         }
 
-        public static PropertyInfo[] GetProperties(this Type type, Type propertyType)
+        public static PropertyInfo[] GetProperties(this Type type, Type attributeType)
         {
-            return type.GetProperties(propertyType, BindingFlags.Instance | BindingFlags.Public);
+            return type.GetProperties(attributeType, BindingFlags.Instance | BindingFlags.Public);
         }
 
         public static PropertyInfo[] GetProperties(this Type type, Type attributeType, BindingFlags bindingAttr)
