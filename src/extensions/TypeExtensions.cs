@@ -52,9 +52,7 @@ namespace System
             var fieldInfos = type.GetFields(bindingAttr);
             List<FieldInfo> list = new List<FieldInfo>(fieldInfos);
             list = list.FindAll(fi => Attribute.IsDefined(fi, attributeType));
-            fieldInfos = list.ToArray();
-
-            return fieldInfos;
+            return list.ToArray();
         }
 
         public static PropertyInfo[] GetProperties<T>(this Type type) where T : Attribute
@@ -92,9 +90,7 @@ namespace System
             var propertyInfos = type.GetProperties(bindingAttr);
             List<PropertyInfo> list = new List<PropertyInfo>(propertyInfos);
             list = list.FindAll(pi => Attribute.IsDefined(pi, attributeType));
-            propertyInfos = list.ToArray();
-
-            return propertyInfos;
+            return list.ToArray();
         }
 
         public static MemberInfo[] GetMembers<T>(this Type type) where T : Attribute
@@ -132,9 +128,7 @@ namespace System
             var memberInfos = type.GetMembers(bindingAttr);
             List<MemberInfo> list = new List<MemberInfo>(memberInfos);
             list = list.FindAll(mi => Attribute.IsDefined(mi, attributeType));
-            memberInfos = list.ToArray();
-
-            return memberInfos;
+            return list.ToArray();
         }
     }
 }
