@@ -78,9 +78,9 @@ namespace System.Reflection
             var lastParameterIndex = parameterInfoArray.Length - 1;
             foreach (var parameterInfo in parameterInfoArray)
             {
-                var parameterTypeInfo = parameterInfo.ParameterType;
-                var parameterType = (parameterTypeInfo.Namespace != null && parameterTypeInfo.Namespace.StartsWith("System")) ? parameterTypeInfo.ToString() : (useSimpleName ? parameterTypeInfo.Name : parameterTypeInfo.ToString());
-                sb.AppendFormat("{0} {1}", parameterType, parameterInfo.Name);
+                var parameterType = parameterInfo.ParameterType;
+                var parameterTypeName = (parameterType.Namespace != null && parameterType.Namespace.StartsWith("System")) ? parameterType.ToString() : (useSimpleName ? parameterType.Name : parameterType.ToString());
+                sb.AppendFormat("{0} {1}", parameterTypeName, parameterInfo.Name);
                 if (parameterInfo.Position < lastParameterIndex)
                 {
                     sb.Append(", ");
